@@ -1,0 +1,100 @@
+using System;
+[System.Serializable]
+public class Deos_WP_Tool : UnityEditor.EditorWindow
+{
+	private string vTexto = "3. INSTRUCTIONS:  In where the ''CIRCLE TARGET'' is it, you will be able to add 'Waypoints' & 'Characters' pressing the next keys:\n\n           WayPoint = 'C' Key.      |      Character =  'V' Key\n";
+	
+	private UnityEngine.Vector2 scrollPosition;
+	
+	private int Spaces = 5;
+	
+	private bool Activar;
+	
+	[UnityEditor.MenuItem("Mimezo's Tools/WayPoint Tool &_T")]
+	public static void ShowWindowWPTool()
+	{
+		UnityEditor.EditorWindow window = UnityEditor.EditorWindow.GetWindow(typeof(Deos_WP_Tool), true, "Mimezo's WayPoint Tool");
+		window.position = new UnityEngine.Rect(300, 300, 370, 230);
+	}
+	
+	public virtual void BorrTargets()
+	{
+		int i = 0;
+		UnityEngine.GameObject[] array = (UnityEngine.GameObject[])(UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject)));
+		for (int j = array.Length; i < j; ++i)
+		{
+			UnityEngine.GameObject gameObject = array[i];
+			if (gameObject.name == "_Target")
+			{
+				UnityEngine.Object.DestroyImmediate(gameObject);
+			}
+		}
+	}
+	
+	public virtual void BorrWPMakers()
+	{
+		int i = 0;
+		UnityEngine.GameObject[] array = (UnityEngine.GameObject[])(UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject)));
+		for (int j = array.Length; i < j; ++i)
+		{
+			UnityEngine.GameObject gameObject = array[i];
+			if (gameObject.name == "_WPMaker")
+			{
+				UnityEngine.Object.DestroyImmediate(gameObject);
+			}
+		}
+	}
+	
+	public virtual void OnGUI()
+	{
+		scrollPosition = UnityEditor.EditorGUILayout.BeginScrollView(scrollPosition);
+		if (UnityEngine.GUILayout.Button("1. CREATE 'WP MAKER' TOOL"))
+		{
+			BorrTargets();
+			BorrWPMakers();
+			UnityEngine.Object gameObject = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WayPoints/Prefab_WPMaker"), UnityEngine.Vector3.up * 3, UnityEngine.Quaternion.identity);
+			gameObject.name = "_WPMaker";
+		}
+		UnityEngine.GUILayout.Space(Spaces);
+		UnityEditor.EditorGUILayout.BeginHorizontal();
+		if (UnityEngine.GUILayout.Button("2.A   ENABLE TARGET"))
+		{
+			BorrTargets();
+			UnityEditor.Selection.activeGameObject = UnityEngine.GameObject.Find("_WPMaker");
+		}
+		if (UnityEngine.GUILayout.Button("2.B   DISABLE TARGET"))
+		{
+			BorrTargets();
+			UnityEditor.Selection.activeGameObject = null;
+		}
+		UnityEditor.EditorGUILayout.EndHorizontal();
+		UnityEngine.GUILayout.Space(Spaces);
+		UnityEngine.GUILayout.TextArea(vTexto, 300);
+		UnityEngine.GUILayout.Space(Spaces);
+		if (UnityEngine.GUILayout.Button("4.  FINISH 'WP MAKER' (DELETE IT)."))
+		{
+			BorrTargets();
+			BorrWPMakers();
+			UnityEngine.GameObject gameObject2 = UnityEngine.GameObject.Find("_WPMaker");
+			UnityEditor.Selection.activeGameObject = gameObject2;
+			UnityEngine.Object.DestroyImmediate(gameObject2, true);
+		}
+		UnityEngine.GUILayout.Label("-----------------------------------------------------------", UnityEditor.EditorStyles.boldLabel);
+		UnityEngine.GUILayout.Space(Spaces);
+		if (UnityEngine.GUILayout.Button("LOAD WAYPOINT SCENE TO TEST TOOL!"))
+		{
+			Activar = true;
+		}
+		UnityEditor.EditorGUILayout.EndScrollView();
+	}
+	
+	public virtual void Update()
+	{
+		if (Activar) // Reload WayPoint Scene to Test the tool.
+		{
+			UnityEditor.SceneManagement.EditorSceneManager.OpenScene(Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.Application.dataPath, "/_Deos Unity Tool/Resources/WayPoints/WPMaker_Scene.unity"));
+			Activar = false;
+			UnityEngine.Debug.Log("WayPoint Test Scene Load it!");
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+
+public class SoundManager : MonoBehaviour
+{
+    public AudioSource sfx, musica;
+    public List<AudioClip> canciones;
+
+    private static SoundManager instancia = null;
+    public static SoundManager GetInstancia()
+    {
+        return instancia;
+    }
+
+    void Awake()
+    {
+        // The first instance is kept. Later ones remove only this component.
+        if (instancia == null)
+            instancia = this;
+        else
+            Destroy(this);
+
+        DontDestroyOnLoad(this.gameObject);
+
+        // The main camera needs at least two AudioSources: index 0 for music, index 1 for effects.
+        sfx = Camera.main.GetComponents<AudioSource>()[1];
+        musica = Camera.main.GetComponents<AudioSource>()[0];
+    }
+
+    public void TocaCancionDeNivel(int nivel)
+    {
+        // Level songs play on this object's own AudioSource, not on musica. nivel must be a valid
+        // index into canciones.
+        GetComponent<AudioSource>().clip = canciones[nivel];
+        GetComponent<AudioSource>().Play();
+    }
+
+     public void playSFX(AudioClip sonido)
+     {
+        sfx.clip = sonido;
+        sfx.Play();
+
+     }
+
+    public void playMusic(AudioClip audio)
+     {
+         musica.clip = audio;
+         musica.Play();
+     }
+
+     
+
+     
+
+}
