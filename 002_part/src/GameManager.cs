@@ -16,6 +16,12 @@ public class GameManager : MonoBehaviour
      }
 
 
+    void Awake()
+    {
+        if (instancia == null)
+            instancia = this;
+    }
+
     private void OnEnable()
     {
         // Every scene load from now on calls OnSceneLoaded.
