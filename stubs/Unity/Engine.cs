@@ -28,7 +28,7 @@ namespace UnityEngine
         public static float GetAxis(string axisName) => Host.axes.GetValueOrDefault(axisName);
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Warning, Log, Exception }
 
     public static class Debug
     {
@@ -159,7 +159,7 @@ namespace UnityEngine.SceneManagement
         public string name { get; internal set; }
     }
 
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     // Scenes are empty but for the objects kept by DontDestroyOnLoad; the build's scene list is read from
     // ProjectSettings/EditorBuildSettings.txt, one name a line.
