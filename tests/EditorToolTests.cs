@@ -176,6 +176,11 @@ public class EditorToolTests : SceneTest
         Host.Click("4.  FINISH 'WP MAKER' (DELETE IT).");
         Assert.Empty(Host.Objects);
 
+        Host.SceneModified = Host.CancelSave = true;
+        Host.Click("LOAD WAYPOINT SCENE TO TEST TOOL!");
+        Host.Step();
+        Assert.Null(SceneManager.GetActiveScene().name);
+        Host.CancelSave = false;
         Host.Click("LOAD WAYPOINT SCENE TO TEST TOOL!");
         Assert.Empty(Log);
         Host.Step();

@@ -415,9 +415,9 @@ public class Deos_Shelf_Tool : EditorWindow
             if (GUILayout.Button(new GUIContent("", Cloth_icon, "Cloth"), GUILayout.Width(Ico_W), GUILayout.Height(Ico_H)) && Selection.activeGameObject != null)                
             {
                 GameObject MyObj = Selection.activeGameObject;
-                MyObj.AddComponent<Cloth>();
                 var mesh = MyObj.GetComponent<MeshRenderer>();
                 DestroyImmediate(mesh);
+                MyObj.AddComponent<Cloth>();
             }
 
             if (GUILayout.Button(new GUIContent("", WindZone_icon, "Wind Zone"), GUILayout.Width(Ico_W), GUILayout.Height(Ico_H)))
@@ -456,7 +456,7 @@ public class Deos_Shelf_Tool : EditorWindow
 
         }
 
-        EditorGUILayout.EndScrollView();
 		EditorGUILayout.EndVertical();
+        EditorGUILayout.EndScrollView();
 	}
 }

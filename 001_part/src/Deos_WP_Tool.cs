@@ -92,9 +92,12 @@ public class Deos_WP_Tool : UnityEditor.EditorWindow
 	{
 		if (Activar) // Reload WayPoint Scene to Test the tool.
 		{
-			UnityEditor.SceneManagement.EditorSceneManager.OpenScene(Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.Application.dataPath, "/_Deos Unity Tool/Resources/WayPoints/WPMaker_Scene.unity"));
 			Activar = false;
-			UnityEngine.Debug.Log("WayPoint Test Scene Load it!");
+			if (UnityEditor.SceneManagement.EditorSceneManager.SaveCurrentModifiedScenesIfUserWantsTo())
+			{
+				UnityEditor.SceneManagement.EditorSceneManager.OpenScene(Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.Application.dataPath, "/_Deos Unity Tool/Resources/WayPoints/WPMaker_Scene.unity"));
+				UnityEngine.Debug.Log("WayPoint Test Scene Load it!");
+			}
 		}
 	}
 }

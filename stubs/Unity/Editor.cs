@@ -128,5 +128,8 @@ namespace UnityEditor.SceneManagement
         // Scenes are not stored: this opens an empty scene named after the file.
         public static UnityEngine.SceneManagement.Scene OpenScene(string scenePath) =>
             UnityEngine.SceneManagement.SceneManager.Open(System.IO.Path.GetFileNameWithoutExtension(scenePath));
+
+        // Asks the host's user to save the open scene's unsaved edits: false when they cancel.
+        public static bool SaveCurrentModifiedScenesIfUserWantsTo() => !Host.SceneModified || !Host.CancelSave;
     }
 }

@@ -34,6 +34,8 @@ namespace UnityStandIn
         internal static GameObject[] Live() => Objects.Where(g => g.activeInHierarchy).ToArray();
         static Component[] Components() => Live().SelectMany(g => g.components).ToArray();
         public static IReadOnlyList<EditorWindow> Windows => EditorWindow.open;
+        // Whether the open scene has unsaved edits, and whether the user cancels when asked to save them.
+        public static bool SceneModified, CancelSave;
 
         // An empty scene in play mode, with nothing held, open, selected or pending.
         public static void Reset()
@@ -42,6 +44,7 @@ namespace UnityStandIn
             destroys.Clear(); invokes.Clear(); held.Clear(); pressed.Clear(); axes.Clear(); touching.Clear(); typed.Clear();
             EditorWindow.open.Clear();
             nextScene = click = null;
+            SceneModified = CancelSave = false;
             Selection.activeGameObject = null;
             Camera.current = null;
             Time.time = 0;

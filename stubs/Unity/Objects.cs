@@ -73,6 +73,8 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
+            // A cloth brings a skinned mesh renderer, which can't stand beside a mesh renderer: the engine refuses it.
+            if (type == typeof(Cloth) && GetComponent<MeshRenderer>() != null) return null;
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
