@@ -12,14 +12,20 @@ public class GameTests : SceneTest
 {
     static readonly string[] Scenes = { "Prueva", "Scene02", "EpicBossFinal", "Resultados" };
 
-    // The main camera, with music and effects sources, carries the SoundManager and its level songs.
-    static SoundManager MainCameraWithSound()
+    // The main camera, with music and effects sources.
+    static GameObject MainCamera()
     {
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.AddComponent<Camera>();
         camera.AddComponent<AudioSource>();
         camera.AddComponent<AudioSource>();
-        var sound = camera.AddComponent<SoundManager>();
+        return camera;
+    }
+
+    // The main camera carries the SoundManager and its level songs.
+    static SoundManager MainCameraWithSound()
+    {
+        var sound = MainCamera().AddComponent<SoundManager>();
         sound.canciones = Scenes.Select(name => new AudioClip { name = name }).ToList();
         return sound;
     }
@@ -116,6 +122,9 @@ public class GameTests : SceneTest
         Assert.Equal("Hola", text.text);
         Assert.True(text.gameObject.activeSelf && box.activeSelf && symbol.activeSelf);
         Assert.Equal(1, walk.itemCount);
+        Host.Press(KeyCode.Space);
+        Host.Step();
+        Assert.Equal(1, walk.itemCount);
 
         Host.Step((int)(1.1f / Host.FrameTime));
         Assert.False(text.gameObject.activeSelf || box.activeSelf);
@@ -127,23 +136,18 @@ public class GameTests : SceneTest
         Assert.Equal(1, walk.itemCount);
     }
 
-    [Fact]
-    public void VirtualizacionLoadsSceneThreeOnlyForExactlyThreeItems()
+    [Theory]
+    [InlineData(2, null)]
+    [InlineData(3, "Resultados")]
+    [InlineData(4, "Resultados")]
+    public void VirtualizacionLoadsSceneThreeOnceThreeItemsAreHeld(int items, string scene)
     {
         var portal = At("Portal", 10, 1, 0);
         portal.AddComponent<BoxCollider2D>().isTrigger = true;
         portal.AddComponent<Virtualizacion>();
-        var walk = Walker(10);
-        walk.itemCount = 4;
+        Walker(10).itemCount = items;
         Host.Step(2);
-        Assert.Null(SceneManager.GetActiveScene().name);
-
-        walk.transform.position = Vector3.zero;
-        Host.Step();
-        walk.itemCount = 3;
-        walk.transform.position = new Vector3(10, 1, 0);
-        Host.Step();
-        Assert.Equal("Resultados", SceneManager.GetActiveScene().name);
+        Assert.Equal(scene, SceneManager.GetActiveScene().name);
     }
 
     [Fact]
@@ -194,6 +198,17 @@ public class GameTests : SceneTest
         Assert.True(sources[1].clip == effect && sources[0].clip == music && sources[1].isPlaying);
         sound.TocaCancionDeNivel(3);
         Assert.Same(sound.canciones[3], sources[0].clip);
+
+        // A manager apart from the camera plays on the next scene's camera once the old one is gone.
+        Object.DestroyImmediate(sound.gameObject);
+        MainCamera();
+        var apart = new GameObject("Sound").AddComponent<SoundManager>();
+        SceneManager.LoadScene("Scene02");
+        Host.Step();
+        sources = MainCamera().GetComponents<AudioSource>();
+        apart.playSFX(effect);
+        apart.playMusic(music);
+        Assert.True(sources[1].clip == effect && sources[0].clip == music && sources[1].isPlaying);
     }
 
     [Fact]
@@ -326,7 +341,7 @@ public class GameTests : SceneTest
     }
 
     [Fact]
-    public void PatrolFollowsWaypointsChasesAPlayerInItsTriggerAndStopsWhenOneLeaves()
+    public void PatrolFollowsWaypointsChasesAPlayerInItsTriggerAndStopsWhenThePlayerLeaves()
     {
         var (a, b) = (At("A", 0, 0, 5), At("B", 5, 0, 5));
         var enemy = new GameObject("Enemy");
@@ -354,6 +369,9 @@ public class GameTests : SceneTest
         stranger.transform.position = enemy.transform.position;
         Host.Step();
         stranger.transform.position = new Vector3(20, 0, 20);
+        Host.Step();
+        Assert.True(patrol.jugador);
+        player.transform.position = new Vector3(20, 0, 20);
         Host.Step();
         Assert.False(patrol.jugador);
     }

@@ -86,7 +86,10 @@ public class AI_RecorridoEnemigoEmocion : MonoBehaviour
     }
     void OnTriggerExit (Collider otro)
     {
-        // Any collider leaving the trigger ends the chase, not only the Player.
-        jugador = false;
+        if (otro.tag == "Player")
+        {
+            // Only the Player leaving ends the chase.
+            jugador = false;
+        }
     }
 }

@@ -11,6 +11,7 @@ public class NPCLogic : MonoBehaviour
     public AudioClip DialogueSound;
     public GameObject player;
     PlayerMovement contador;
+    bool itemDado = false;
     // Start is called before the first frame update
     void Start()
     {
@@ -32,12 +33,12 @@ public class NPCLogic : MonoBehaviour
                 dialogue.text = texto01;
                 dialogue.gameObject.SetActive(true);
                 dialogueBox.gameObject.SetActive(true);
-                // Only NPCs tagged "item" give an item. Every space press while close adds one
-                // more.
-                if(tag == "item")
+                // Only NPCs tagged "item" give an item, and only once.
+                if(tag == "item" && !itemDado)
                 {
                     simboloDelItem.gameObject.SetActive(true);
                     contador.itemCount++;
+                    itemDado = true;
                 }
             }
          

@@ -15,13 +15,14 @@ public class SoundManager : MonoBehaviour
 
     void Awake()
     {
-        // The first instance is kept. Later ones remove only this component.
+        // The first instance is kept across loads. Later ones remove only this component.
         if (instancia == null)
+        {
             instancia = this;
+            DontDestroyOnLoad(this.gameObject);
+        }
         else
             Destroy(this);
-
-        DontDestroyOnLoad(this.gameObject);
 
         // The main camera needs at least two AudioSources: index 0 for music, index 1 for effects.
         sfx = Camera.main.GetComponents<AudioSource>()[1];
@@ -38,6 +39,9 @@ public class SoundManager : MonoBehaviour
 
      public void playSFX(AudioClip sonido)
      {
+        // The camera's sources go with their scene: take the new main camera's.
+        if (sfx == null)
+            sfx = Camera.main.GetComponents<AudioSource>()[1];
         sfx.clip = sonido;
         sfx.Play();
 
@@ -45,6 +49,8 @@ public class SoundManager : MonoBehaviour
 
     public void playMusic(AudioClip audio)
      {
+         if (musica == null)
+             musica = Camera.main.GetComponents<AudioSource>()[0];
          musica.clip = audio;
          musica.Play();
      }

@@ -24,8 +24,8 @@ public class Virtualizacion : MonoBehaviour
         int appleCount = myColliderScript.itemCount;
        
 
-        // Only exactly three items loads build index 3. A higher count does not.
-        if (appleCount == 3)
+        // Three items or more load build index 3.
+        if (appleCount >= 3)
         {
             SceneManager.LoadScene(3);
             
