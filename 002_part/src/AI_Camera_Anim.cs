@@ -1,5 +1,7 @@
 using UnityEngine;
+#if UNITY_EDITOR
 using UnityEditor;
+#endif
 
 public class AI_Camera_Anim : MonoBehaviour {
 
@@ -13,6 +15,8 @@ public class AI_Camera_Anim : MonoBehaviour {
 
 	private void Deo_StopAnimationClip() {
 		// Ends Play mode in the editor.
+#if UNITY_EDITOR
 		EditorApplication.isPlaying = false;	
+#endif
 	}
 }
