@@ -20,17 +20,14 @@ public class Deos_WP_Insp : UnityEditor.Editor
 		Boo.Lang.Runtime.RuntimeServices.SetProperty(target, "vNameEnemyAI", UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityEditor.EditorGUILayout), "TextField", new object[] { "Character Name", UnityScript.Lang.UnityRuntimeServices.GetProperty(target, "vNameEnemyAI") }, typeof(UnityEngine.MonoBehaviour)));
 		if (UnityEngine.GUI.changed)
 		{
-			UnityEditor.EditorUtility.SetDirty((UnityEngine.Object)target);
+			UnityEditor.EditorUtility.SetDirty(target);
 		}
 	}
 	
 	public virtual void BorrarTarget()
 	{
-		int i = 0;
-		UnityEngine.GameObject[] array = (UnityEngine.GameObject[])(UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject)));
-		for (int j = array.Length; i < j; ++i)
+		foreach (UnityEngine.GameObject gameObject in UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject)))
 		{
-			UnityEngine.GameObject gameObject = array[i];
 			if (gameObject.name == "_Target")
 			{
 				UnityEngine.Object.DestroyImmediate(gameObject);
@@ -54,17 +51,16 @@ public class Deos_WP_Insp : UnityEditor.Editor
 		{
 			UnityEngine.Ray ray = UnityEngine.Camera.current.ViewportPointToRay(new UnityEngine.Vector3(0.5f, 0.5f, 0));
 			UnityEngine.RaycastHit raycastHit;
-			raycastHit = default(UnityEngine.RaycastHit);
 			if (UnityEngine.Physics.Raycast(ray, out raycastHit))
 			{
-				UnityEngine.Object gameObject = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WayPoints/Prefab_WayPoint"), raycastHit.point + new UnityEngine.Vector3(0, 10, 0), UnityEngine.Quaternion.identity);
-				Boo.Lang.Runtime.RuntimeServices.SetProperty(UnityScript.Lang.UnityRuntimeServices.Invoke(gameObject, "GetComponent", new object[] { "AI_WayPoint" }, typeof(UnityEngine.MonoBehaviour)), "ChaHeightPivot", UnityScript.Lang.UnityRuntimeServices.GetProperty(target, "vAutoHeight"));
+				UnityEngine.Object waypoint = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WayPoints/Prefab_WayPoint"), raycastHit.point + new UnityEngine.Vector3(0, 10, 0), UnityEngine.Quaternion.identity);
+				Boo.Lang.Runtime.RuntimeServices.SetProperty(UnityScript.Lang.UnityRuntimeServices.Invoke(waypoint, "GetComponent", new object[] { "AI_WayPoint" }, typeof(UnityEngine.MonoBehaviour)), "ChaHeightPivot", UnityScript.Lang.UnityRuntimeServices.GetProperty(target, "vAutoHeight"));
 				object waypointName = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", "Deos Waypoint_", UnityScript.Lang.UnityRuntimeServices.GetProperty(target, "vNameWP"));
 				if (!(waypointName is string))
 				{
 					waypointName = Boo.Lang.Runtime.RuntimeServices.Coerce(waypointName, typeof(string));
 				}
-				gameObject.name = (string)waypointName;
+				waypoint.name = (string)waypointName;
 				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("WayPoint Created on: ", raycastHit.transform.name));
 			}
 			else
@@ -74,19 +70,18 @@ public class Deos_WP_Insp : UnityEditor.Editor
 		}
 		if (UnityEngine.Event.current.type == UnityEngine.EventType.KeyUp && UnityEngine.Event.current.keyCode == UnityEngine.KeyCode.V)
 		{
-			UnityEngine.Ray ray2 = UnityEngine.Camera.current.ViewportPointToRay(new UnityEngine.Vector3(0.5f, 0.5f, 0));
-			UnityEngine.RaycastHit raycastHit2;
-			raycastHit2 = default(UnityEngine.RaycastHit);
-			if (UnityEngine.Physics.Raycast(ray2, out raycastHit2))
+			UnityEngine.Ray ray = UnityEngine.Camera.current.ViewportPointToRay(new UnityEngine.Vector3(0.5f, 0.5f, 0));
+			UnityEngine.RaycastHit raycastHit;
+			if (UnityEngine.Physics.Raycast(ray, out raycastHit))
 			{
-				UnityEngine.Object gameObject2 = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WayPoints/Prefab_Character"), raycastHit2.point + new UnityEngine.Vector3(0, 1, 0), UnityEngine.Quaternion.identity);
+				UnityEngine.Object character = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WayPoints/Prefab_Character"), raycastHit.point + new UnityEngine.Vector3(0, 1, 0), UnityEngine.Quaternion.identity);
 				object characterName = UnityScript.Lang.UnityRuntimeServices.GetProperty(target, "vNameEnemyAI");
 				if (!(characterName is string))
 				{
 					characterName = Boo.Lang.Runtime.RuntimeServices.Coerce(characterName, typeof(string));
 				}
-				gameObject2.name = (string)characterName;
-				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("Character Created on: ", raycastHit2.transform.name));
+				character.name = (string)characterName;
+				UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("Character Created on: ", raycastHit.transform.name));
 			}
 			else
 			{

@@ -19,11 +19,8 @@ public class Deos_WP_Tool : UnityEditor.EditorWindow
 	
 	public virtual void BorrTargets()
 	{
-		int i = 0;
-		UnityEngine.GameObject[] array = (UnityEngine.GameObject[])(UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject)));
-		for (int j = array.Length; i < j; ++i)
+		foreach (UnityEngine.GameObject gameObject in UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject)))
 		{
-			UnityEngine.GameObject gameObject = array[i];
 			if (gameObject.name == "_Target")
 			{
 				UnityEngine.Object.DestroyImmediate(gameObject);
@@ -33,11 +30,8 @@ public class Deos_WP_Tool : UnityEditor.EditorWindow
 	
 	public virtual void BorrWPMakers()
 	{
-		int i = 0;
-		UnityEngine.GameObject[] array = (UnityEngine.GameObject[])(UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject)));
-		for (int j = array.Length; i < j; ++i)
+		foreach (UnityEngine.GameObject gameObject in UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject)))
 		{
-			UnityEngine.GameObject gameObject = array[i];
 			if (gameObject.name == "_WPMaker")
 			{
 				UnityEngine.Object.DestroyImmediate(gameObject);
@@ -52,8 +46,8 @@ public class Deos_WP_Tool : UnityEditor.EditorWindow
 		{
 			BorrTargets();
 			BorrWPMakers();
-			UnityEngine.Object gameObject = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WayPoints/Prefab_WPMaker"), UnityEngine.Vector3.up * 3, UnityEngine.Quaternion.identity);
-			gameObject.name = "_WPMaker";
+			UnityEngine.Object wpMaker = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("WayPoints/Prefab_WPMaker"), UnityEngine.Vector3.up * 3, UnityEngine.Quaternion.identity);
+			wpMaker.name = "_WPMaker";
 		}
 		UnityEngine.GUILayout.Space(Spaces);
 		UnityEditor.EditorGUILayout.BeginHorizontal();
@@ -75,9 +69,9 @@ public class Deos_WP_Tool : UnityEditor.EditorWindow
 		{
 			BorrTargets();
 			BorrWPMakers();
-			UnityEngine.GameObject gameObject2 = UnityEngine.GameObject.Find("_WPMaker");
-			UnityEditor.Selection.activeGameObject = gameObject2;
-			UnityEngine.Object.DestroyImmediate(gameObject2, true);
+			UnityEngine.GameObject wpMaker = UnityEngine.GameObject.Find("_WPMaker");
+			UnityEditor.Selection.activeGameObject = wpMaker;
+			UnityEngine.Object.DestroyImmediate(wpMaker, true);
 		}
 		UnityEngine.GUILayout.Label("-----------------------------------------------------------", UnityEditor.EditorStyles.boldLabel);
 		UnityEngine.GUILayout.Space(Spaces);
