@@ -72,7 +72,7 @@ public class EditorToolTests : SceneTest
             var primitive = Clicked(label);
             Assert.Equal(label, primitive.name);
             Assert.NotNull(primitive.GetComponent<MeshRenderer>());
-            Assert.NotNull(primitive.GetComponent(collider));
+            Assert.NotNull(primitive.GetComponent(collider.Name));
         }
         var empty = Clicked("Empty Object");
         Assert.Equal("GameObject", empty.name);
@@ -101,7 +101,7 @@ public class EditorToolTests : SceneTest
         EditorApplication.ExecuteMenuItem("Mimezo's Tools/Shelf Tool");
         Assert.NotNull(Clicked("Reflection Probe").GetComponent<ReflectionProbe>());
         var camera = Clicked("Camera");
-        Assert.All(new[] { typeof(Camera), typeof(FlareLayer), typeof(GUILayer), typeof(AudioListener) }, t => Assert.NotNull(camera.GetComponent(t)));
+        Assert.All(new[] { typeof(Camera), typeof(FlareLayer), typeof(GUILayer), typeof(AudioListener) }, t => Assert.NotNull(camera.GetComponent(t.Name)));
         var particles = Clicked("Particle System");
         Assert.NotNull(particles.GetComponent<ParticleSystem>());
         Assert.Equal(270, particles.transform.rotation.eulerAngles.x, 2);

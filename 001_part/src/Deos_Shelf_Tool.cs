@@ -29,7 +29,7 @@ public class Deos_Shelf_Tool : EditorWindow
     private Texture Plane_icon;
     private Texture Quad_icon;
     private Texture Empty_icon;
-    private Texture Partciles_icon;
+    private Texture Particles_icon;
     private Texture Trail_icon;
     private Texture ASource_icon;
     private Texture AReverb_icon;
@@ -91,7 +91,7 @@ public class Deos_Shelf_Tool : EditorWindow
         Plane_icon = (Texture)Resources.Load("Shelf/Plane");
         Quad_icon = (Texture)Resources.Load("Shelf/Quad");
         Empty_icon = (Texture)Resources.Load("Shelf/Empty");
-        Partciles_icon = (Texture)Resources.Load("Shelf/Particles");
+        Particles_icon = (Texture)Resources.Load("Shelf/Particles");
         Trail_icon = (Texture)Resources.Load("Shelf/Trail");
         ASource_icon = (Texture)Resources.Load("Shelf/ASource");
         AReverb_icon = (Texture)Resources.Load("Shelf/AReverb");
@@ -198,7 +198,7 @@ public class Deos_Shelf_Tool : EditorWindow
             {            
                 GameObject[] selected = Selection.gameObjects;
                 Material Mymat = (Material)Resources.Load("Material/Deos_Basic_Mat");
-                if(selected.Length!=0 && selected.Length!=0)
+                if(selected.Length!=0)
                 {
                     for(i=0; i<selected.Length; i++)
                     {
@@ -281,7 +281,7 @@ public class Deos_Shelf_Tool : EditorWindow
 
             }
 
-            if (GUILayout.Button(new GUIContent("", Partciles_icon, "Particle System"), GUILayout.Width(Ico_W), GUILayout.Height(Ico_H)))
+            if (GUILayout.Button(new GUIContent("", Particles_icon, "Particle System"), GUILayout.Width(Ico_W), GUILayout.Height(Ico_H)))
             {
                 GameObject MyObj = new GameObject("Particle System");
                 MyObj.transform.rotation = Quaternion.Euler(-90, 0, 0); 
@@ -301,7 +301,7 @@ public class Deos_Shelf_Tool : EditorWindow
             {
 				TerrainData terrainData = new TerrainData();
 				terrainData.name = "New Terrain";
-				GameObject MyTerrain = Terrain.CreateTerrainGameObject(terrainData);
+				Terrain.CreateTerrainGameObject(terrainData);
 
             }
             if (GUILayout.Button(new GUIContent("", ASource_icon, "Audio Source"), GUILayout.Width(Ico_W), GUILayout.Height(Ico_H)))
@@ -324,16 +324,16 @@ public class Deos_Shelf_Tool : EditorWindow
             {
                 GameObject my3DText = new GameObject("3D Text");
                 my3DText.AddComponent<TextMesh>();
-                ((TextMesh)my3DText.GetComponent(typeof(TextMesh))).text = "Hello Mimezo";
+                my3DText.GetComponent<TextMesh>().text = "Hello Mimezo";
                 Selection.activeGameObject = my3DText;
 
             }
 
             if (GUILayout.Button(new GUIContent("", Sprites_ico, "Sprites"), GUILayout.Width(Ico_W), GUILayout.Height(Ico_H)))
             {
-                GameObject MyCube = new GameObject("Sprite Renderer");
-                MyCube.AddComponent<SpriteRenderer>();
-                Selection.activeGameObject = MyCube;
+                GameObject MyObj = new GameObject("Sprite Renderer");
+                MyObj.AddComponent<SpriteRenderer>();
+                Selection.activeGameObject = MyObj;
             }
 
 		}

@@ -83,7 +83,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
